@@ -643,7 +643,7 @@ namespace Velnovik.Netlicious
                 dt.Columns.Add("tag", typeof(System.String));
                 dt.Columns.Add("count", typeof(System.Int64));
 
-                JsonReader jr = new JsonReader(new StringReader(strResult));
+                JsonReader jr = new JsonTextReader(new StringReader(strResult));
                 while (jr.Read())
                 {
                     if (jr.Value != null && jr.Value.ToString() == "top_tags")

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Delicious;
 
 namespace Velnovik.Netlicious.Foundry
 {
+    using Delicious;
+
     class DeliciousBridge
     {
         private static int _AllTagId;

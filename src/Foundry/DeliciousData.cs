@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Delicious;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -15,6 +14,8 @@ using DevExpress.XtraGrid.Columns;
 
 namespace Velnovik.Netlicious.Foundry
 {
+    using Delicious;
+
     public static class DeliciousData
     {
         public static DeliciousDataSet GetData()
