@@ -154,9 +154,15 @@ namespace Netlicious.Tests
 			return seen;
 		}
 
+		/// <summary>The texts of a window: its controls', and the strings that Mono's message box draws.</summary>
 		private static string AllText(Control control)
 		{
 			StringBuilder text = new StringBuilder();
+			foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)) {
+				if (field.FieldType == typeof(string)) {
+					text.Append(field.GetValue(control)).Append('\n');
+				}
+			}
 			foreach (Control child in control.Controls) {
 				text.Append(child.Text).Append('\n').Append(AllText(child));
 			}
