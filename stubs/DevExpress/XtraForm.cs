@@ -18,6 +18,13 @@ namespace DevExpress.XtraEditors
 		public AppearanceObject Appearance { get; private set; }
 		public bool AllowFormSkin { get; set; }
 
+		// Mono's Close validates every child, writing each bound editor back into its data source;
+		// Windows validates the active control only.
+		public override bool ValidateChildren()
+		{
+			return Validate();
+		}
+
 		internal static void Apply(Control control, AppearanceObject appearance)
 		{
 			if (!appearance.BackColor.IsEmpty)
