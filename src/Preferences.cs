@@ -163,7 +163,7 @@ namespace Velnovik.Netlicious
 
       string oldUsername = Utilities.DecodeUsername(settings);
       string oldPassword = Utilities.DecodePassword(settings);
-      string oldApiUri = Velnovik.Netlicious.Properties.Settings.Default.DeliciousApi;
+      string oldApiUri = Common.ApiUri;
 
       // The service is contacted only when the login or address differs from what is stored.
       // Saving other options with an unchanged login never goes online.

@@ -566,7 +566,7 @@ namespace Velnovik.Netlicious
                 httpWebRequest.MaximumResponseHeadersLength = 4;
                 httpWebRequest.KeepAlive = false;
                 httpWebRequest.Pipelined = false;
-                httpWebRequest.GetResponse();
+                httpWebRequest.GetResponse().Close();
             }
             catch (WebException)
             {
