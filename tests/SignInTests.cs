@@ -98,7 +98,7 @@ namespace Netlicious.Tests
 				Form modal = Top();
 				if (modal == null || modal == outer) { return; }
 				timer.Stop();
-				seen = modal.Text + "\n" + typeof(UI).GetMethod("AllText", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { modal });
+				seen = modal.Text + "\n" + UI.AllText(modal);
 				if (result == DialogResult.None) {
 					typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(modal, new object[] { Keys.Enter });
 				} else {

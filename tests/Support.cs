@@ -155,7 +155,7 @@ namespace Netlicious.Tests
 		}
 
 		/// <summary>The texts of a window: its controls', and the strings that Mono's message box draws.</summary>
-		private static string AllText(Control control)
+		internal static string AllText(Control control)
 		{
 			StringBuilder text = new StringBuilder();
 			foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)) {
