@@ -16,7 +16,7 @@ namespace Netlicious.Tests
 		public void NewPostFromIESaysWhenNoBrowserWindowRuns()
 		{
 			using (Frame frame = UI.OpenFrame()) {
-				string message = UI.Answer(DialogResult.OK, delegate {
+				string message = Modal.Answer(DialogResult.OK, delegate {
 					UI.Call(frame, "barLargeButtonItemNewPostFromIE_ItemClick", null, null);
 				});
 				Assert.Contains("unable to find any IE windows", message);

@@ -66,7 +66,7 @@ namespace Netlicious.Tests
 		public void AboutShowsTheTitleAndVersion()
 		{
 			using (Frame frame = UI.OpenFrame()) {
-				string about = UI.Answer(DialogResult.OK, () => User.Pick(frame, "barLargeButtonItemAbout"));
+				string about = Modal.Answer(DialogResult.OK, () => User.Pick(frame, "barLargeButtonItemAbout"));
 				Assert.StartsWith("About Netlicious 1.0\n", about);
 				Assert.Contains("Version 1.0.0.0", about);
 			}
@@ -76,7 +76,7 @@ namespace Netlicious.Tests
 		public void HelpWithoutAHelpFileSaysItIsNotYetAvailable()
 		{
 			using (Frame frame = UI.OpenFrame()) {
-				string message = UI.Answer(DialogResult.OK, () => User.Pick(frame, "barLargeButtonItemHelp"));
+				string message = Modal.Answer(DialogResult.OK, () => User.Pick(frame, "barLargeButtonItemHelp"));
 				Assert.Contains("Help is not yet available", message);
 			}
 		}

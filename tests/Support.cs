@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
 using Velnovik.Netlicious;
@@ -126,34 +127,6 @@ namespace Netlicious.Tests
 			return frame;
 		}
 
-		/// <summary>
-		/// Runs the action while answering the first modal window that another form opens with the
-		/// given result; returns that window's text.
-		/// </summary>
-		public static string Answer(DialogResult result, Action action)
-		{
-			string seen = null;
-			Timer timer = new Timer { Interval = 50 };
-			int before = Application.OpenForms.Count;
-			timer.Tick += delegate {
-				foreach (Form form in Application.OpenForms) {
-					if (form.Modal && seen == null) {
-						seen = form.Text + "\n" + AllText(form);
-						form.DialogResult = result;
-						timer.Stop();
-						return;
-					}
-				}
-			};
-			timer.Start();
-			try {
-				action();
-			} finally {
-				timer.Dispose();
-			}
-			return seen;
-		}
-
 		/// <summary>The texts of a window: its controls', and the strings that Mono's message box draws.</summary>
 		internal static string AllText(Control control)
 		{
@@ -167,6 +140,92 @@ namespace Netlicious.Tests
 				text.Append(child.Text).Append('\n').Append(AllText(child));
 			}
 			return text.ToString();
+		}
+	}
+
+	/// <summary>Shows a form modally, as the program's ShowDialog calls do, and acts in it once it is up.</summary>
+	internal static class Modal
+	{
+		public static DialogResult Run(Form form, params Action[] steps)
+		{
+			DialogResult result = DialogResult.None;
+			While(() => result = form.ShowDialog(), steps);
+			return result;
+		}
+
+		/// <summary>
+		/// Runs open, which shows a modal window; runs each step in its own turn of that window's message
+		/// loop, then closes whatever modal window is still up. Fails if the window closed before the last step.
+		/// </summary>
+		public static void While(Action open, params Action[] steps)
+		{
+			Exception failure = null;
+			int done = 0, closing = 0;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				Form top = Top();
+				if (top == null) { return; }
+				timer.Stop();
+				if (done < steps.Length && failure == null) {
+					try {
+						steps[done++]();
+					} catch (Exception e) {
+						failure = e;
+					}
+				} else if (closing++ < 20) {
+					top.DialogResult = top is BaseForm ? DialogResult.Abort : DialogResult.Yes;
+				} else {
+					top.Hide();
+				}
+				timer.Start();
+			};
+			timer.Start();
+			try {
+				open();
+			} finally {
+				timer.Dispose();
+			}
+			if (failure != null) { ExceptionDispatchInfo.Capture(failure).Throw(); }
+			Assert.True(done == steps.Length, "The window closed before step " + (done + 1));
+		}
+
+		/// <summary>
+		/// Runs the action while answering the newest modal window that it opens, also one above an
+		/// open dialog, with the given result (DialogResult.None presses Enter in it); returns that
+		/// window's texts.
+		/// </summary>
+		public static string Answer(DialogResult result, Action action)
+		{
+			Form outer = Top();
+			string seen = null;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				Form modal = Top();
+				if (modal == null || modal == outer) { return; }
+				timer.Stop();
+				seen = modal.Text + "\n" + UI.AllText(modal);
+				if (result == DialogResult.None) {
+					typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(modal, new object[] { Keys.Enter });
+				} else {
+					modal.DialogResult = result;
+				}
+			};
+			timer.Start();
+			try {
+				action();
+			} finally {
+				timer.Dispose();
+			}
+			return seen;
+		}
+
+		public static Form Top()
+		{
+			Form top = null;
+			foreach (Form form in Application.OpenForms) {
+				if (form.Modal && form.Visible) { top = form; }
+			}
+			return top;
 		}
 	}
 }
