@@ -153,6 +153,12 @@ namespace Velnovik.Netlicious
 			{
 				Program.Frame.RefreshDataGrids();
 			}
+			else if (dataRow.RowState != DataRowState.Detached)
+			{
+				// Without a successful save the edits that the bound fields wrote into the row are
+				// thrown away, and a new row that a failed save added is taken out again.
+				dataRow.RejectChanges();
+			}
 		}
 
 
@@ -211,17 +217,8 @@ namespace Velnovik.Netlicious
 				{
 					Program.Logger.Warn(ex);
 
-					// if we try to add an existing url the datarow will attempt to update itself again and the web service will return
-					// an invalid path exception. We need to clone the datarow and add the new instance
-					var newDataRow = Program.DataSource.Post.NewPostRow();
-					// ItemArray returns a copy, so writing into newDataRow.ItemArray[i] does not
-					// change newDataRow; only whole-array assignment would copy the values.
-					for (int i = 0; i < dataRow.ItemArray.Length; i++)
-					{
-						newDataRow.ItemArray[i] = dataRow.ItemArray[i];
-					}
-
-					Program.DataSource.Post.AddPostRow(newDataRow);
+					// An earlier Save that failed to upload has added the row already; it is still
+					// pending as an addition, so SaveData sends it once.
 				}
 			}
 

@@ -54,6 +54,46 @@ namespace Netlicious.Tests
 		}
 
 		[Fact]
+		public void ASaveRetriedAfterTheServiceWasUnreachableUploadsTheNewPostOnce()
+		{
+			using (Frame frame = UI.OpenFrame()) {
+				Post post = Open(frame, "barLargeButtonItemNewPost_ItemClick");
+				Type(UI.Get<TextEdit>(post, "textEditUrl"), "retry.example/page");
+				UI.Get<AutoCompleteMemoEdit>(post, "autoCompleteMemoEditTags").Text = "later";
+				UI.Call(service, "Stop");
+				string message = Modal.Answer(DialogResult.OK, () => Save(post));
+				Assert.Contains("cannot connect to the bookmark service", message);
+				Assert.True(post.Visible);
+
+				UI.Call(service, "Start");
+				Save(post);
+				Assert.False(post.Visible);
+				XElement saved = XDocument.Parse(service.PostsXml()).Root.Elements("post").Single(p => (string)p.Attribute("href") == "http://retry.example/page");
+				Assert.Equal("later", (string)saved.Attribute("tag"));
+				Assert.Equal(8, UI.Get<GridView>(frame, "gridViewPosts").RowCount);
+			}
+		}
+
+		[Fact]
+		public void ACancelledEditIsThrownAwayAndNotSentWithTheNextSave()
+		{
+			using (Frame frame = UI.OpenFrame()) {
+				Focus(frame, "Folksonomy - Wikipedia");
+				Post post = Open(frame, "barLargeButtonItemEditPost_ItemClick");
+				Type(UI.Get<TextEdit>(post, "textEditDescription"), "Cancelled");
+				Type(UI.Get<TextEdit>(post, "textEditUrl"), "");
+				UI.Get<SimpleButton>(post, "simpleButtonCancel").Focus();
+				UI.Get<SimpleButton>(post, "simpleButtonCancel").PerformClick();
+
+				Focus(frame, "Simple bread");
+				Save(Open(frame, "barLargeButtonItemEditPost_ItemClick"));
+				Assert.Equal("Folksonomy - Wikipedia", (string)ServicePost("http://en.wikipedia.org/wiki/Folksonomy").Attribute("description"));
+				Assert.Equal(7, XDocument.Parse(service.PostsXml()).Root.Elements("post").Count());
+				Focus(frame, "Folksonomy - Wikipedia");
+			}
+		}
+
+		[Fact]
 		public void AnEmptyUrlDisablesSaveAndShowsTheError()
 		{
 			using (Frame frame = UI.OpenFrame()) {

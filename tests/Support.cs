@@ -49,14 +49,7 @@ namespace Netlicious.Tests
 			File.Copy(Path.Combine(Here, "../../../../stubs/DeliciousService/sample-posts.xml"), DataFile, true);
 			File.WriteAllText(ReportsFile, string.Empty);
 			File.WriteAllText(BrowserLog, string.Empty);
-			ProcessStartInfo start = new ProcessStartInfo("mono", string.Format(
-				"\"{0}\" --port {1} --user demo --password demo --data \"{2}\" --reports \"{3}\" --versions \"{4}\"",
-				Path.Combine(Here, "DeliciousService.exe"), Port, DataFile, ReportsFile,
-				Path.Combine(Here, "../../../../stubs/DeliciousService/versions.xml")));
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			process = Process.Start(start);
-			process.StandardOutput.ReadLine();
+			Start();
 
 			Program.WorkOffline = false;
 			Program.DataSource = null;
@@ -68,6 +61,19 @@ namespace Netlicious.Tests
 			Common.UserName = "demo";
 			Common.Password = "demo";
 			DeliciousData.ClearDataCache();
+		}
+
+		/// <summary>Starts the service on its data file as it is.</summary>
+		private void Start()
+		{
+			ProcessStartInfo start = new ProcessStartInfo("mono", string.Format(
+				"\"{0}\" --port {1} --user demo --password demo --data \"{2}\" --reports \"{3}\" --versions \"{4}\"",
+				Path.Combine(Here, "DeliciousService.exe"), Port, DataFile, ReportsFile,
+				Path.Combine(Here, "../../../../stubs/DeliciousService/versions.xml")));
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			process = Process.Start(start);
+			process.StandardOutput.ReadLine();
 		}
 
 		/// <summary>The service's posts/all reply.</summary>
