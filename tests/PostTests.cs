@@ -68,7 +68,7 @@ namespace Netlicious.Tests
 				UI.Call(service, "Start");
 				Save(post);
 				Assert.False(post.Visible);
-				XElement saved = XDocument.Parse(service.PostsXml()).Root.Elements("post").Single(p => (string)p.Attribute("href") == "http://retry.example/page");
+				XElement saved = ServicePosts().Single(p => (string)p.Attribute("href") == "http://retry.example/page");
 				Assert.Equal("later", (string)saved.Attribute("tag"));
 				Assert.Equal(8, UI.Get<GridView>(frame, "gridViewPosts").RowCount);
 			}
@@ -88,7 +88,7 @@ namespace Netlicious.Tests
 				Focus(frame, "Simple bread");
 				Save(Open(frame, "barLargeButtonItemEditPost_ItemClick"));
 				Assert.Equal("Folksonomy - Wikipedia", (string)ServicePost("http://en.wikipedia.org/wiki/Folksonomy").Attribute("description"));
-				Assert.Equal(7, XDocument.Parse(service.PostsXml()).Root.Elements("post").Count());
+				Assert.Equal(7, ServicePosts().Count());
 				Focus(frame, "Folksonomy - Wikipedia");
 			}
 		}
@@ -196,7 +196,12 @@ namespace Netlicious.Tests
 
 		private XElement ServicePost(string url)
 		{
-			return XDocument.Parse(service.PostsXml()).Root.Elements("post").FirstOrDefault(p => (string)p.Attribute("href") == url);
+			return ServicePosts().FirstOrDefault(p => (string)p.Attribute("href") == url);
+		}
+
+		private IEnumerable<XElement> ServicePosts()
+		{
+			return XDocument.Parse(service.PostsXml()).Root.Elements("post");
 		}
 
 		internal static void Focus(Frame frame, string description)
