@@ -462,10 +462,11 @@ namespace Velnovik.Netlicious
 			if (url.Length > 0) {
 				if (WebPreviewVisibile) {
 					try {
-						// A COM failure from the browser control is logged and replaced by a blank
-						// page, so that a bad URL does not break row navigation.
+						// A COM failure from the browser control, or a URL that does not parse, is
+						// logged and replaced by a blank page, so that a bad URL does not break row
+						// navigation.
 						webBrowser.Url = new Uri(url);
-					} catch (COMException exception) {
+					} catch (Exception exception) when (exception is COMException || exception is UriFormatException) {
 						Program.Logger.Error(exception);
 						webBrowser.Url = new Uri("about:blank");
 					}
@@ -876,6 +877,9 @@ namespace Velnovik.Netlicious
 				// in some cases the read fails, or descBytes[] doesn't match
 				// desired bytes, etc. still doesn't hurt to try parsing
 			}
+
+			// Without any data, offline and with no cache, there are no posts to add to or edit.
+			if (Program.DataSource == null) { return; }
 
 			// now try to load each URL
 			foreach (var keyValuePair in urlsToLoad) {

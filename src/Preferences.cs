@@ -345,8 +345,6 @@ namespace Velnovik.Netlicious
       //
       resources.ApplyResources(this.textEditUserName, "textEditUserName");
       this.textEditUserName.Name = "textEditUserName";
-      this.textEditUserName.Leave += new System.EventHandler(this.textEditApiUri_Leave);
-      this.textEditUserName.Validated += new System.EventHandler(this.textEditApiUri_Validated);
       //
       // textEditPassword
       //

@@ -30,7 +30,7 @@ namespace Velnovik.Netlicious
         #region Constants
         private const string KEY = "SETTINGS_KEY_PLACEHOLDER";
         private const Char SEP = (Char)0x13;
-        private static readonly String HelpPath = Path.DirectorySeparatorChar + Assembly.GetExecutingAssembly().FullName + "Help" + ".chm";
+        private static readonly String HelpPath = Path.DirectorySeparatorChar + Assembly.GetExecutingAssembly().GetName().Name + "Help" + ".chm";
         #endregion
 
         #region Properties
@@ -498,7 +498,7 @@ namespace Velnovik.Netlicious
         public static void CenterFormOnScreen(Form form)
         {
             Rectangle monitorBounds = Screen.GetBounds(form);
-            form.Location = new Point(monitorBounds.Width / 2 - form.Width / 2, monitorBounds.Height / 2 - form.Height / 2);
+            form.Location = new Point(monitorBounds.X + monitorBounds.Width / 2 - form.Width / 2, monitorBounds.Y + monitorBounds.Height / 2 - form.Height / 2);
         } 
         #endregion
 
@@ -523,9 +523,17 @@ namespace Velnovik.Netlicious
                 {
                     int clipboardOwnerProcessId;
                     User32.GetWindowThreadProcessId(clipboardOwnerWindowHandle, out clipboardOwnerProcessId);
-                    Process clipboardOwnerProcess = Process.GetProcessById(clipboardOwnerProcessId);
-                    Program.Logger.Warn(string.Format("Unable to copy text to the clipboard. Clipboard was already opened by " +
-                         "process {0}.", clipboardOwnerProcess.Modules[0].FileName));
+                    // The owner may have exited, or its modules may be closed to this process.
+                    try
+                    {
+                        Process clipboardOwnerProcess = Process.GetProcessById(clipboardOwnerProcessId);
+                        Program.Logger.Warn(string.Format("Unable to copy text to the clipboard. Clipboard was already opened by " +
+                             "process {0}.", clipboardOwnerProcess.Modules[0].FileName));
+                    }
+                    catch (SystemException ownerException)
+                    {
+                        Program.Logger.Warn("Unable to copy text to the clipboard. Clipboard was already opened by another process.", ownerException);
+                    }
                 }
                 return false;
             }

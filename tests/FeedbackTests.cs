@@ -53,6 +53,27 @@ namespace Netlicious.Tests
 		}
 
 		[Fact]
+		public void FeedbackEditedAfterAFailedSendIsSentAsEdited()
+		{
+			UI.Call(service, "Stop");
+			using (ErrorDialog dialog = new ErrorDialog()) {
+				MemoEdit text = UI.Get<MemoEdit>(dialog, "memoEditExceptionDetail");
+				SimpleButton send = UI.Get<SimpleButton>(dialog, "simpleButtonSendError");
+				Modal.Run(dialog, delegate {
+					text.Text = "Helo";
+					Modal.Answer(DialogResult.OK, send.PerformClick);
+				}, delegate {
+					UI.Call(service, "Start");
+					text.Text = "Hello";
+					send.PerformClick();
+				});
+			}
+			string report = File.ReadAllText(service.ReportsFile);
+			Assert.Contains("Hello", report);
+			Assert.DoesNotContain("Helo", report);
+		}
+
+		[Fact]
 		public void AnErrorReportSendsTheDetailAndTheEnvironment()
 		{
 			using (ErrorDialog dialog = new ErrorDialog("System.InvalidOperationException: boom", "Netlicious 1.0\nOS: Unix")) {

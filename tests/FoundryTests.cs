@@ -1,4 +1,7 @@
+using System;
+using System.Data;
 using System.Linq;
+using Delicious.Exceptions;
 using Velnovik.Netlicious;
 using Velnovik.Netlicious.Foundry;
 using Velnovik.Netlicious.Misc;
@@ -59,6 +62,20 @@ namespace Netlicious.Tests
 			Assert.Equal("demo", Common.Password);
 			UI.Call(service, "Stop");
 			Assert.False(Common.VerifyConnectionDetails("demo", "demo"));
+		}
+
+		[Fact]
+		public void AChangeTheServiceRefusesFailsTheSaveAndStaysPending()
+		{
+			DeliciousDataSet.PostRow row = Program.DataSource.Post.NewPostRow();
+			row["Url"] = string.Empty;
+			row["Description"] = "No address";
+			row["Extended"] = string.Empty;
+			row["Shared"] = true;
+			row["Time"] = string.Format("{0:o}", DateTime.Now.ToUniversalTime());
+			Program.DataSource.Post.AddPostRow(row);
+			Assert.Throws<DeliciousException>(() => DeliciousData.SaveData(Program.DataSource));
+			Assert.Equal(DataRowState.Added, row.RowState);
 		}
 
 		private static int PostId(string url)

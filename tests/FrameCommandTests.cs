@@ -82,6 +82,23 @@ namespace Netlicious.Tests
 		}
 
 		[Fact]
+		public void HelpFindsTheHelpFileBesideTheProgram()
+		{
+			string file = Path.Combine(Application.StartupPath, "NetliciousHelp.chm");
+			FieldInfo cached = typeof(Utilities).GetField("helpFileName", BindingFlags.NonPublic | BindingFlags.Static);
+			File.WriteAllText(file, "help");
+			cached.SetValue(null, null);
+			try {
+				using (Frame frame = UI.OpenFrame()) {
+					Assert.Null(Modal.Answer(DialogResult.OK, () => User.Pick(frame, "barLargeButtonItemHelp")));
+				}
+			} finally {
+				File.Delete(file);
+				cached.SetValue(null, null);
+			}
+		}
+
+		[Fact]
 		public void DonateOpensTheDonationPage()
 		{
 			using (Frame frame = UI.OpenFrame()) {
@@ -171,9 +188,9 @@ namespace Netlicious.Tests
 		}
 
 		/// <summary>Sends keys to the focused window, as the keyboard does.</summary>
-		public static void Keys(Frame frame, string keys)
+		public static void Keys(Form window, string keys)
 		{
-			Xdo("windowfocus --sync " + frame.Handle);
+			Xdo("windowfocus --sync " + window.Handle);
 			Xdo("key " + keys);
 		}
 

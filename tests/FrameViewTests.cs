@@ -53,6 +53,12 @@ namespace Netlicious.Tests
 					User.Pick(frame, "barLargeButtonItemToggleWebPreview");
 					Assert.True(panel.Visible);
 					Assert.True(Settings.Default.ShowWebPreview);
+
+					// A post whose URL does not parse is focused like any other.
+					GridView posts = UI.Get<GridView>(frame, "gridViewPosts");
+					posts.GetDataRow(1)["Url"] = "http://bad host/";
+					posts.FocusedRowHandle = 1;
+					Assert.Equal("http://bad host/", UI.Get<BarStaticItem>(frame, "barStaticItemUrl").Caption);
 				}
 				using (Frame frame = UI.OpenFrame()) {
 					Control panel = UI.Get<DevExpress.XtraEditors.SplitContainerControl>(frame, "splitContainerControlVertical").Panel2;

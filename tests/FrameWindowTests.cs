@@ -74,6 +74,11 @@ namespace Netlicious.Tests
 					UI.Pump();
 					string[] windows = Application.OpenForms.OfType<Post>().Select(post => post.Text).OrderBy(text => text).ToArray();
 					Assert.Equal(new[] { "Edit Post: Mono", "New Post: Drop page" }, windows);
+
+					// Offline with no cache there are no posts, and a drop opens nothing.
+					Program.DataSource = null;
+					Drag(frame, "Frame_DragDrop", added);
+					Assert.Equal(2, Application.OpenForms.OfType<Post>().Count());
 				}
 			} finally {
 				foreach (Post post in Application.OpenForms.OfType<Post>().ToArray()) {

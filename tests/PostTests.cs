@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -90,6 +91,39 @@ namespace Netlicious.Tests
 				Assert.Equal("Folksonomy - Wikipedia", (string)ServicePost("http://en.wikipedia.org/wiki/Folksonomy").Attribute("description"));
 				Assert.Equal(7, ServicePosts().Count());
 				Focus(frame, "Folksonomy - Wikipedia");
+			}
+		}
+
+		[Fact]
+		public void TagCompletionTakesOnlyAShownSuggestion()
+		{
+			using (Frame frame = UI.OpenFrame()) {
+				Post post = Open(frame, "barLargeButtonItemNewPost_ItemClick");
+				AutoCompleteMemoEdit tags = UI.Get<AutoCompleteMemoEdit>(post, "autoCompleteMemoEditTags");
+				MemoEdit memo = UI.Get<MemoEdit>(tags, "memoEdit");
+				memo.Focus();
+				User.Keys(post, "p r o");
+				Assert.True(UI.Get<Control>(tags, "popupContainerControl").Visible);
+				UI.Get<TextEdit>(post, "textEditDescription").Focus();
+				Assert.False(UI.Get<Control>(tags, "popupContainerControl").Visible);
+				memo.Focus();
+				User.Keys(post, "Tab");
+				Assert.Equal("pro", tags.Text);
+			}
+
+			// Hosted in a panel of a plain form, the popup opens on that form below the panel's corner.
+			using (Form form = new Form()) {
+				Panel panel = new Panel { Location = new Point(100, 80), Size = new Size(300, 200) };
+				AutoCompleteMemoEdit tags = new AutoCompleteMemoEdit { Dock = DockStyle.Fill };
+				tags.AutoCompleteCollection = new List<string> { "programming" };
+				panel.Controls.Add(tags);
+				form.Controls.Add(panel);
+				form.Show();
+				tags.Focus();
+				User.Keys(form, "p r o");
+				Control popup = UI.Get<Control>(tags, "popupContainerControl");
+				Assert.Same(form, popup.Parent);
+				Assert.True(popup.Left >= panel.Left && popup.Top >= panel.Top, popup.Location.ToString());
 			}
 		}
 

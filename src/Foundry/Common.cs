@@ -83,6 +83,8 @@ namespace Velnovik.Netlicious.Foundry {
 				} catch(UriFormatException e) {
 					Program.Logger.Error("There was a problem parsing the url: '"
 											+ value + "'." , e);
+					// No address is kept, so nothing is verified or sent against the previous one.
+					Delicious.Connection.ApiBaseUrl = null;
 				}
 			}
 		}

@@ -97,20 +97,26 @@ namespace Velnovik.Netlicious.Foundry
             if (ds.HasChanges())
             {
                 // Each row is pushed according to its state; unchanged rows are skipped, and
-                // AcceptChanges runs only after the XML is written.
+                // AcceptChanges runs only after the XML is written. A change the site refuses
+                // throws before that, so the changes stay pending and are sent again.
                 foreach (DeliciousDataSet.PostRow r in ds.Post.Rows)
                 {
+                    bool sent = true;
                     if (r.RowState == DataRowState.Added)
                     {
-                        AddPost(ds, r);
+                        sent = AddPost(ds, r);
                     }
                     else if (r.RowState == DataRowState.Modified)
                     {
-                        ModifyPost(ds, r);
+                        sent = ModifyPost(ds, r);
                     }
                     else if (r.RowState == DataRowState.Deleted)
                     {
-                        DeletePost(r);
+                        sent = DeletePost(r);
+                    }
+                    if (!sent)
+                    {
+                        throw new Delicious.Exceptions.DeliciousException("The site refused a change to a post.");
                     }
                 }
         
@@ -169,9 +175,9 @@ namespace Velnovik.Netlicious.Foundry
             string newUrl = row["Url", DataRowVersion.Current].ToString();
 
             //need to make sure we remove the old url if there's a change
-            if (newUrl != oldUrl)
+            if (newUrl != oldUrl && !Post.Delete(oldUrl))
             {
-                Post.Delete(oldUrl);
+                return false;
             }
             return AddPost(ds, row);
         }

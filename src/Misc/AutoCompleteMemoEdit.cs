@@ -101,20 +101,21 @@ namespace Velnovik.Netlicious.Misc {
 			switch(e.KeyCode) {
 				case Keys.Return:
 				case Keys.Tab:
-					if (listBoxControl.SelectedValue != null) {
+					// Only a suggestion the popup shows is taken; a hidden popup's list is stale.
+					if (popupContainerControl.Visible && listBoxControl.SelectedValue != null) {
 						//Replace current word to reflect chosen AutoComplete item.
 						this.ReplaceCurrentWord(listBoxControl.SelectedValue.ToString());
+						//Move the SelectionStart to the end of the MemoEdit content:
+						memoEdit.SelectionStart = memoEdit.Text.Length;
+						memoEdit.SelectionLength = 0;
 					}
-					//Move the SelectionStart to the end of the MemoEdit content:
-					memoEdit.SelectionStart = memoEdit.Text.Length;
-					memoEdit.SelectionLength = 0;
 					popupContainerControl.Hide();
 					// Return and Tab are consumed here in every case, so neither inserts a
 					// character; accepting also moves the caret to the end and closes the popup.
 					e.SuppressKeyPress = e.Handled = true;
 					break;
 				case Keys.Down:
-					if (listBoxControl.SelectedIndex < listBoxControl.Items.Count) {
+					if (listBoxControl.SelectedIndex < listBoxControl.Items.Count - 1) {
 						++listBoxControl.SelectedIndex;
 						e.SuppressKeyPress = e.Handled = true;
 					}
@@ -158,7 +159,7 @@ namespace Velnovik.Netlicious.Misc {
 					if (popupContainerControl.Parent == null || 
 						popupContainerControl.Parent == this) {
 
-						BaseForm form = this.FindForm() as BaseForm;
+						Form form = this.FindForm();
 						popupContainerControl.Parent = form;
 						listBoxControl.LookAndFeel.UseDefaultLookAndFeel = false;
 						listBoxControl.LookAndFeel.UseWindowsXPTheme = true;
@@ -347,11 +348,11 @@ namespace Velnovik.Netlicious.Misc {
 				if (R != null) {
 					// The point comes from the character before the caret, dropped 15px below the
 					// line. When the popup lives on the form, it is converted through screen
-					// coordinates into the client space of this control's Parent.
+					// coordinates into the client space of the popup's Parent.
 					Point NewInput1 = R.GetPositionFromCharIndex(memoEdit.SelectionStart - 1);
 					NewInput1.Y += 15;
 					if (popupContainerControl.Parent == this) return NewInput1;
-					else return Parent.PointToClient(R.PointToScreen(NewInput1));
+					else return popupContainerControl.Parent.PointToClient(R.PointToScreen(NewInput1));
 				}
 			} 
 			

@@ -10,6 +10,11 @@ namespace Velnovik.Netlicious.Misc
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                ExclamationImage.Dispose();
+                PencilImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 

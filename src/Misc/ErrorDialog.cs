@@ -186,9 +186,8 @@ namespace Velnovik.Netlicious.Misc
         {
             if (Utilities.IsEasterEggSet)
                 Utilities.CopyTextToClipboard(ErrorDetail);
-            // In feedback mode the typed text becomes the report body, but only if nothing has
-            // been set yet.
-            if(!bugReport && ErrorDetail == null)
+            // In feedback mode the typed text becomes the report body, as it stands at each send.
+            if(!bugReport)
                 ErrorDetail = memoEditExceptionDetail.Text;
             // Falls back to the program-wide environment text so that a report never goes out
             // without it.

@@ -150,10 +150,9 @@ namespace Velnovik.Netlicious.Misc
                         if (fRect.X < pos.X && pos.X < (fRect.X + fRect.Width)
                             && fRect.Y < pos.Y && pos.Y < (fRect.Y + fRect.Height))
                         {
-                            // Handles and parameters are narrowed to Int32, which can throw
-                            // OverflowException; that exception is logged and the message is
-                            // passed on normally.
-                            NativeMethods.SendMessage(FocusedControl.Handle.ToInt32(), m.Msg, m.WParam.ToInt32(), m.LParam.ToInt32());
+                            // Handles and parameters are passed at pointer width, so a downward
+                            // wheel delta in a 64-bit process is forwarded as it is.
+                            NativeMethods.SendMessage(FocusedControl.Handle, m.Msg, m.WParam, m.LParam);
                             return true;
                         }
 
@@ -173,7 +172,7 @@ namespace Velnovik.Netlicious.Misc
             internal static extern bool GetCursorPos(ref Point lpPoint);
 
             [System.Runtime.InteropServices.DllImport("User32.dll")]
-            internal static extern Int32 SendMessage(int hWnd, int Msg, int wParam, int lParam);
+            internal static extern Int32 SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
 
             private NativeMethods() { }
         }

@@ -137,7 +137,7 @@ namespace Velnovik.Netlicious.Misc
                 // Moves to a new row when the label would pass the right edge. For example, with
                 // Width 294, left 250 and a label 62 wide, 312 > 294, so the label goes to x 0 and
                 // top grows by its height plus 5.
-                if (labelLeft + labelControl.Width > Width)
+                if (labelLeft > 0 && labelLeft + labelControl.Width > Width)
                 {
                     labelLeft = 0;
                     labelTop += labelControl.Height + paddingBetweenLabels;

@@ -29,9 +29,12 @@ namespace Velnovik.Netlicious.Misc {
 		public override Image BackgroundImage {
 			get { return base.BackgroundImage; }
 			set {
+				if (backgroundBitmap != null)
+					backgroundBitmap.Dispose();
 				if (value == null) {
 					base.BackgroundImage = null;
 					backgroundBitmap = null;
+					Region = null;
 				} else {
 					backgroundBitmap = new Bitmap(value);
 					base.BackgroundImage = value;
